@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+
+namespace ScanBoxLink
+{
+    public partial class BoxPasswordForm : Form
+    {
+        private ScanBoxLinkForm SBL;
+
+        private static string CurrentBoxPWD;
+
+        public BoxPasswordForm()
+        {
+            InitializeComponent();
+        }
+
+        public BoxPasswordForm(ScanBoxLinkForm _SBL)
+        {
+            InitializeComponent();
+
+            CurrentBoxPWD = AppConfiguration.GetCryptAppConfig("CurrentBoxPWD");
+
+            labelBoxPasswordResult.Visible = false;
+            SBL = _SBL;
+        }
+
+        private void buttonBoxPasswordOk_Click(object sender, EventArgs e)
+        {
+            if (CurrentBoxPWD == textBoxBoxPassword.Text)
+            {
+                // Overrides the button's Cancel so the caller sees the password as confirmed.
+                DialogResult = DialogResult.OK;
+            }
+            else
+            {
+                labelBoxPasswordResult.Visible = true;
+                textBoxBoxPassword.Text = "";
+                textBoxBoxPassword.Focus();
+                // The Ok button's own DialogResult is Cancel, so None keeps the dialog open after
+                // a wrong password.
+                DialogResult = DialogResult.None;
+            }
+        }
+    }
+}

@@ -775,8 +775,8 @@ namespace ScanBoxLink
             // The trailing separator makes the prefix test stop at a folder boundary. With
             // DownloadPath "C:\Scan", a name that resolves to "C:\Scans\x" does not start with
             // "C:\Scan\" and is rejected.
-            string baseFull = Path.GetFullPath(DownloadPath + "\\");
-            string full = Path.GetFullPath(DownloadPath + "\\" + fileName);
+            string baseFull = Path.GetFullPath(DownloadPath + Path.DirectorySeparatorChar);
+            string full = Path.GetFullPath(DownloadPath + Path.DirectorySeparatorChar + fileName);
             // The length check rejects names such as "" or "." that resolve to the download folder
             // itself. GetFullPath throws on characters that are invalid in a path, and that
             // exception reaches the caller.

@@ -66,17 +66,17 @@ namespace ScanBoxLink
         /// Images load from Resources\ButtonImages under the current working directory. If a file
         /// is missing there, constructing the form throws.
         /// </summary>
-        Image home = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\home.png");
+        Image home = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/home.png");
 
-        Image box_create = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\box_create.png");
-        Image box_create_disabled = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\box_create_disabled.png");
-        Image box_delete = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\box_delete.png");
-        Image box_delete_disabled = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\box_delete_disabled.png");
-        Image file_delete = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\file_delete.png");
-        Image file_delete_disabled = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\file_delete_disabled.png");
-        Image file_download = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\file_download.png");
-        Image file_download_disabled = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\file_download_disabled.png");
-        Image page_refresh = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ButtonImages\\page_refresh.png");
+        Image box_create = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/box_create.png");
+        Image box_create_disabled = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/box_create_disabled.png");
+        Image box_delete = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/box_delete.png");
+        Image box_delete_disabled = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/box_delete_disabled.png");
+        Image file_delete = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/file_delete.png");
+        Image file_delete_disabled = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/file_delete_disabled.png");
+        Image file_download = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/file_download.png");
+        Image file_download_disabled = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/file_download_disabled.png");
+        Image page_refresh = Image.FromFile(Environment.CurrentDirectory + "/Resources/ButtonImages/page_refresh.png");
 
         public ScanBoxLinkForm()
         {
@@ -352,11 +352,11 @@ namespace ScanBoxLink
         /// </summary>
         private static string GetDownloadFilePath(string fileName)
         {
-            // The trailing separator makes "folder" end in a backslash, so the prefix check below
+            // The trailing separator makes "folder" end in a separator, so the prefix check below
             // matches only real children. Without it, a sibling folder whose name starts with the
             // same letters would also match.
-            string folder = Path.GetFullPath(DownloadPath + "\\");
-            string target = Path.GetFullPath(DownloadPath + "\\" + fileName);
+            string folder = Path.GetFullPath(DownloadPath + Path.DirectorySeparatorChar);
+            string target = Path.GetFullPath(DownloadPath + Path.DirectorySeparatorChar + fileName);
             // A name such as "..\a.pdf" resolves outside the download folder, and a name that
             // resolves to the folder itself has the same length as "folder". Both throw
             // IOException, which the download handler catches and reports as a failed download.
@@ -818,12 +818,12 @@ namespace ScanBoxLink
             ImageList imgList = new ImageList();
             // List icons are keyed by name. The loaders pass "folder", "folder_encrypted", "pdf",
             // "tiff", "jpg" and "up", so these keys must stay in step with them.
-            Image folderList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\folder.png");
-            Image folderEncList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\folder_encrypted.png");
-            Image jpgList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\jpg.png");
-            Image pdfList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\pdf.png");
-            Image tiffList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\tiff.png");
-            Image upList = Image.FromFile(Environment.CurrentDirectory + "\\Resources\\ListViewImages\\up.png");
+            Image folderList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/folder.png");
+            Image folderEncList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/folder_encrypted.png");
+            Image jpgList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/jpg.png");
+            Image pdfList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/pdf.png");
+            Image tiffList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/tiff.png");
+            Image upList = Image.FromFile(Environment.CurrentDirectory + "/Resources/ListViewImages/up.png");
 
             imgList.Images.Add("folder", folderList);
             imgList.Images.Add("folder_encrypted", folderEncList);

@@ -46,7 +46,7 @@ namespace ScanBoxLink
             this.buttonBoxPasswordCancel.UseVisualStyleBackColor = false;
 
             this.buttonBoxPasswordOk.BackColor = Color.DeepSkyBlue;
-            this.buttonBoxPasswordOk.DialogResult = DialogResult.Cancel;
+            this.buttonBoxPasswordOk.DialogResult = DialogResult.None;
             this.buttonBoxPasswordOk.FlatAppearance.BorderSize = 0;
             manager.ApplyResources(this.buttonBoxPasswordOk, 
                 "buttonBoxPasswordOk");

@@ -28,7 +28,7 @@ namespace ScanBoxLink
         {
             if (CurrentBoxPWD == textBoxBoxPassword.Text)
             {
-                // Overrides the button's Cancel so the caller sees the password as confirmed.
+                // Only here does the dialog close with OK, so the caller sees the password as confirmed.
                 DialogResult = DialogResult.OK;
             }
             else
@@ -36,7 +36,7 @@ namespace ScanBoxLink
                 labelBoxPasswordResult.Visible = true;
                 textBoxBoxPassword.Text = "";
                 textBoxBoxPassword.Focus();
-                // The Ok button's own DialogResult is Cancel, so None keeps the dialog open after
+                // The Ok button has no DialogResult of its own, so None keeps the dialog open after
                 // a wrong password.
                 DialogResult = DialogResult.None;
             }

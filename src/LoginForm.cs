@@ -378,6 +378,7 @@ namespace ScanBoxLink
                         _logger.Info(@"Login Step 6-1 - stream Fin");
                         HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                         string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                        response.Close();
                         _logger.Info(@"Login Step 7-1 - responseString : {0}", responseString);
                         Cursor = Cursors.Default;
 
@@ -423,6 +424,7 @@ namespace ScanBoxLink
                         _logger.Info(@"Login Step 6-2 - stream Fin");
                         HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                         string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                        response.Close();
                         _logger.Info(@"Login Step 7-2 - responseString : {0}", responseString);
                         MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(responseString));
                         XmlDocument xDoc = new XmlDocument();
@@ -568,6 +570,7 @@ namespace ScanBoxLink
                     }
                     HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                     string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                    response.Close();
                     MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(responseString));
                     XmlDocument xDoc = new XmlDocument();
                     xDoc.XmlResolver = null;
@@ -818,6 +821,7 @@ namespace ScanBoxLink
                 }
                 HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                 string responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                response.Close();
                 MessageBox.Show(responseString);
                 MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(responseString));
                 XmlDocument xDoc = new XmlDocument();

@@ -57,6 +57,7 @@ namespace Device
         {
             HttpListenerRequest request = context.Request;
             HttpListenerResponse response = context.Response;
+            response.KeepAlive = false;
             try
             {
                 string path = Uri.UnescapeDataString(request.RawUrl.Split('?')[0]);

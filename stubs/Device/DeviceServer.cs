@@ -57,7 +57,6 @@ namespace Device
         {
             HttpListenerRequest request = context.Request;
             HttpListenerResponse response = context.Response;
-            response.KeepAlive = false;
             try
             {
                 string path = Uri.UnescapeDataString(request.RawUrl.Split('?')[0]);

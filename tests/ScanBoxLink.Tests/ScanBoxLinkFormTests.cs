@@ -157,9 +157,8 @@ namespace ScanBoxLink.Tests
                 Ui.Select(browser, "200");
                 Ui.Call(browser, "buttonDeleteBox_Click", browser, EventArgs.Empty);
                 Ui.Until(() => Ui.Messages.Contains("The box was deleted."));
-                Ui.Until(() => !Directory.Exists(Path.Combine(Ui.N610, "200:200:public::4321:0:7:0")));
-                Ui.Call(browser, "buttonRefresh_Click", browser, EventArgs.Empty);
                 Ui.Until(() => Ui.Names(browser).SequenceEqual(new[] { "100" }));
+                Assert.False(Directory.Exists(Path.Combine(Ui.N610, "200:200:public::4321:0:7:0")));
             }
         }
 

@@ -19,7 +19,7 @@ namespace WebDAVClient
 
         public Client(NetworkCredential credential)
         {
-            httpClient = new HttpClient(new HttpClientHandler { Credentials = credential, PreAuthenticate = true });
+            httpClient = new HttpClient(new HttpClientHandler { Credentials = credential });
         }
 
         public string Server { get; set; }
@@ -44,8 +44,7 @@ namespace WebDAVClient
             List<Item> items = new List<Item>();
             foreach (XmlNode node in doc.SelectNodes("//d:response", ns))
             {
-                string href = node.SelectSingleNode("d:href", ns).InnerText;
-                href = Uri.UnescapeDataString(href.Contains("://") ? new Uri(href).AbsolutePath : href);
+                string href = Uri.UnescapeDataString(node.SelectSingleNode("d:href", ns).InnerText);
                 if (href.TrimEnd('/') == folder.TrimEnd('/'))
                     continue;
                 XmlNode prop = node.SelectSingleNode("d:propstat/d:prop", ns);
@@ -53,8 +52,8 @@ namespace WebDAVClient
                 string length = prop.SelectSingleNode("d:getcontentlength", ns)?.InnerText;
                 items.Add(new Item
                 {
-                    DisplayName = prop.SelectSingleNode("d:displayname", ns)?.InnerText ?? href.TrimEnd('/').Split('/').Last(),
-                    ContentType = prop.SelectSingleNode("d:getcontenttype", ns)?.InnerText ?? "",
+                    DisplayName = prop.SelectSingleNode("d:displayname", ns).InnerText,
+                    ContentType = prop.SelectSingleNode("d:getcontenttype", ns).InnerText,
                     LastModified = modified == null ? (DateTime?)null : DateTime.Parse(modified),
                     ContentLength = length == null ? (long?)null : long.Parse(length)
                 });

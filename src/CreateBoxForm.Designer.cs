@@ -207,6 +207,7 @@ namespace ScanBoxLink
             resources.ApplyResources(this.textBoxBoxPassword, "textBoxBoxPassword");
             this.textBoxBoxPassword.ForeColor = System.Drawing.Color.DimGray;
             this.textBoxBoxPassword.Name = "textBoxBoxPassword";
+            this.textBoxBoxPassword.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxBoxPassword_KeyPress);
             // 
             // labelBoxPassword
             // 

@@ -71,6 +71,15 @@ namespace ScanBoxLink
             }
         }
 
+        private void textBoxBoxPassword_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // ':' separates the fields of the create request, so it is not taken into the password.
+            if (e.KeyChar == ':')
+            {
+                e.Handled = true;
+            }
+        }
+
         private void textBoxBoxName_KeyUp(object sender, KeyEventArgs e)
         {
             try

@@ -101,9 +101,11 @@ namespace ScanBoxLink
         }
 
         /// <summary>
-        /// KeyPreview is set, so the form sees these keys before the focused control does.
+        /// KeyPreview is set, so the form sees these keys before the focused control does. They
+        /// are taken on key down: the key up of an Enter or Esc that closed a message box, or
+        /// that pressed the focused OK button, then does not reach the form again.
         /// </summary>
-        private void CreateBoxFormForM612_KeyUp(object sender, KeyEventArgs e)
+        private void CreateBoxFormForM612_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
@@ -298,7 +300,7 @@ namespace ScanBoxLink
             this.Controls.Add(this.labelInputBoxName);
             this.KeyPreview = true;
             this.Name = "CreateBoxFormForM612";
-            this.KeyUp += new KeyEventHandler(this.CreateBoxFormForM612_KeyUp);
+            this.KeyDown += new KeyEventHandler(this.CreateBoxFormForM612_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

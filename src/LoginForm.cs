@@ -337,10 +337,9 @@ namespace ScanBoxLink
             // N610 or Public Box or BasePath is "boxroot/" and (N610unified) 로그인
             if (!model.ToUpper().Equals("M612"))
             {
-                // A public box, or this one fixed ID/password pair, opens the box browser after
-                // any HTTP reply without parsing the result. AuthLogin then stays "False", so
-                // auto-download never runs for these logins.
-                if (radioButtonPublicBox.Checked == true || (UserID.Equals("admin") && UserPWD.Equals("ADMIN_PASSWORD_PLACEHOLDER")))
+                // A public box opens the box browser after any HTTP reply without parsing the
+                // result. AuthLogin then stays "False", so auto-download never runs for this login.
+                if (radioButtonPublicBox.Checked == true)
                 {
                     try
                     {
@@ -595,6 +594,7 @@ namespace ScanBoxLink
                         }
                         else
                         {
+                            AppConfiguration.SetAppConfig("AuthLogin", "False");
                             MessageBox.Show(rm.GetString("msgIdPwdErrTxt"), rm.GetString("msgIdPwdErrCaption"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             _logger.Info(@"개인 Box 자동 다운로드 Error 1 - " + rm.GetString("msgIdPwdErrTxt"));
                         }
@@ -654,10 +654,10 @@ namespace ScanBoxLink
                             {
                                 string[] detailOfFolder = displayName.Split(':');
                                 // Display names are split on ':' and need at least eight fields.
-                                // Field 2 must contain the user ID and field 7 must be exactly
-                                // "1". A shorter name throws, and the outer catch then ends the
+                                // Field 2 must be the user ID (in any case) and field 7 must be
+                                // exactly "1". A shorter name throws, and the outer catch then ends the
                                 // whole pass for every box.
-                                if (detailOfFolder[2].ToLower().Contains(UserID) && detailOfFolder[7].ToLower().Equals("1"))
+                                if (detailOfFolder[2].ToLower().Equals(UserID.ToLower()) && detailOfFolder[7].ToLower().Equals("1"))
                                 {
                                     folders[j] = displayName;
                                     j++;
@@ -716,9 +716,19 @@ namespace ScanBoxLink
                                     downloadNewFile = true;
                                     newFileList += "'" + fileNames[k] + "'";
                                     FileStream fs = File.Create(localFilePath);
-                                    Stream stream = await cli.Download(cli.Server + cli.BasePath + fileNames[k]);
-                                    stream.CopyTo(fs);
-                                    if (stream != null) { stream.Close(); fs.Close(); }
+                                    try
+                                    {
+                                        Stream stream = await cli.Download(cli.Server + cli.BasePath + fileNames[k]);
+                                        stream.CopyTo(fs);
+                                        if (stream != null) { stream.Close(); fs.Close(); }
+                                    }
+                                    catch
+                                    {
+                                        // A failed download leaves no file, so a later pass fetches it again.
+                                        fs.Close();
+                                        File.Delete(localFilePath);
+                                        throw;
+                                    }
 
                                     /* 다운로드 후 Box에서 파일 삭제 */
                                     AutoDelete = AppConfiguration.GetAppConfig("AutoDelete");
@@ -904,6 +914,7 @@ namespace ScanBoxLink
                 rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "en");
                 notifyIconLogin.Visible = false;
+                components.Dispose();
                 Controls.Clear();
                 InitializeComponent();
                 LoginForm_Load(sender, e);
@@ -915,6 +926,7 @@ namespace ScanBoxLink
                 rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "ko");
                 notifyIconLogin.Visible = false;
+                components.Dispose();
                 Controls.Clear();
                 InitializeComponent();
                 LoginForm_Load(sender, e);
@@ -926,6 +938,7 @@ namespace ScanBoxLink
                 rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "zh");
                 notifyIconLogin.Visible = false;
+                components.Dispose();
                 Controls.Clear();
                 InitializeComponent();
                 LoginForm_Load(sender, e);

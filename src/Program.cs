@@ -22,7 +22,7 @@ namespace ScanBoxLink
         [STAThread]
         static void Main()
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             ServicePointManager.Expect100Continue = true;
             ServicePointManager.ServerCertificateValidationCallback += serverCertificateValidationCallback;
 

@@ -258,13 +258,23 @@ namespace ScanBoxLink
                                     // resolving outside DownloadPath aborts the loop with an error
                                     // message.
                                     FileStream fs = File.Create(GetDownloadFilePath(selectedFileName[i]));
-                                    Stream stream = await c.Download(selectedFileUri[i]);
-
-                                    stream.CopyTo(fs);
-                                    if (stream != null)
+                                    try
                                     {
-                                        stream.Close();
+                                        Stream stream = await c.Download(selectedFileUri[i]);
+
+                                        stream.CopyTo(fs);
+                                        if (stream != null)
+                                        {
+                                            stream.Close();
+                                            fs.Close();
+                                        }
+                                    }
+                                    catch
+                                    {
+                                        // A failed download leaves no file, so it is not skipped next time.
                                         fs.Close();
+                                        File.Delete(fs.Name);
+                                        throw;
                                     }
                                     this.Cursor = Cursors.Default;
                                     // The completion message appears only once, when the last
@@ -280,8 +290,13 @@ namespace ScanBoxLink
                     }
                     catch (Exception ex)
                     {
+                        this.Cursor = Cursors.Default;
                         MessageBox.Show(this.rm.GetString("msgDownloadFilesFailed"), this.rm.GetString("msgDownloadFilesCaption"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         _logger.Error("파일 다운로드 Error - 파일 다운로드에 실패하였습니다.\r\n{0}\r\n{1}", ex.Message, ex.ToString());
+                        // Auto delete does not run after a failed download, so no file leaves the
+                        // box without a copy here.
+                        this.listViewBox.Focus();
+                        return;
                     }
 
                     // AutoDelete is re-read from config because the checkbox handler writes the
@@ -499,9 +514,9 @@ namespace ScanBoxLink
                         if (dlgResult == DialogResult.OK)
                         {
                             if(filecnt > 0)
-                                c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
-                            
-                            c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                                await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                            else
+                                await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
 
                             MessageBox.Show(this.rm.GetString("msgDeleteBoxComplete"), this.rm.GetString("msgDeleteBoxCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -509,9 +524,9 @@ namespace ScanBoxLink
                     else
                     {
                         if (filecnt > 0)
-                            c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
-
-                        c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                            await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                        else
+                            await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
 
                         MessageBox.Show(this.rm.GetString("msgDeleteBoxComplete"), this.rm.GetString("msgDeleteBoxCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -546,7 +561,7 @@ namespace ScanBoxLink
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.SelectedPath = DownloadPath;
             DialogResult result = folderBrowserDialog.ShowDialog();
-            if (result == DialogResult.No)
+            if (result != DialogResult.OK)
                 return;
 
             DownloadPath = folderBrowserDialog.SelectedPath;
@@ -966,14 +981,14 @@ namespace ScanBoxLink
                                 str = name.Split(':');
 
                                 // 관리자 계정이 아니거나 PublicBox가 True 일 때
-                                if ((!UserID.Equals("admin") && !UserPWD.Equals("<ADMIN_PASSWORD>")) || PublicBox.ToLower().Equals("true"))
+                                if ((!UserID.Equals("admin") || !UserPWD.Equals("<ADMIN_PASSWORD>")) || PublicBox.ToLower().Equals("true"))
                                 {
                                     if (PublicBox.ToLower().Equals("false"))
                                     {
                                         // With PublicBox "false", a box is listed when field 2
-                                        // contains "public" or the login's UserID. A public box is
+                                        // contains "public" or is the login's UserID. A public box is
                                         // still hidden when field 7 equals "1".
-                                        if (( str[2].ToLower().Contains("public") || str[2].ToLower().Contains(UserID) )
+                                        if (( str[2].ToLower().Contains("public") || str[2].ToLower().Equals(UserID.ToLower()) )
                                             && (!str[2].ToLower().Contains("public") || !str[7].ToLower().Equals("1")))
                                         {
                                             /* 폴더 리스트 출력 */
@@ -1123,7 +1138,7 @@ namespace ScanBoxLink
 
                 foreach (var f in fileList)
                 {
-                    size = f.ContentLength.Value;
+                    size = f.ContentLength.GetValueOrDefault();
                     name = f.DisplayName;
 
                     // Extensions are matched with Contains, not EndsWith. Names without any of

@@ -108,6 +108,14 @@ namespace ScanBoxLink.Tests
                 Ui.Get<TextBox>(login, "textBoxUserPwd").Text = "pw1";
                 Assert.Equal(new[] { "100", "200", "300" }, Ui.PressLogin(login));
                 Assert.Equal("True", AppConfiguration.GetAppConfig("AuthLogin"));
+
+                // The owner field is the user ID in any case, not a part of another ID.
+                Assert.Equal(new[] { "100", "200", "400" }, PressLogin(login, "Lee", "pw2"));
+                Assert.Equal(new[] { "100", "200", "600" }, PressLogin(login, "ki", "pw3"));
+                // The admin account is checked by the device and sees no other user's box.
+                Assert.Equal(new[] { "100", "200" }, PressLogin(login, "admin", "adm1"));
+                Assert.Null(PressLogin(login, "admin", "ADMIN_PASSWORD_PLACEHOLDER"));
+                Assert.Equal(2, Ui.Messages.Count);
             }
         }
 
@@ -178,12 +186,41 @@ namespace ScanBoxLink.Tests
                 AppConfiguration.SetAppConfig("AutoDelete", "True");
                 string box = Path.Combine(Ui.N610, "300:300:kim:::0:7:1");
 
+                // A subfolder in the box fails to download and leaves no empty file behind.
+                Directory.CreateDirectory(Path.Combine(box, "old"));
+
                 Ui.Call(login, "timerAutoDownload_Tick", login, EventArgs.Empty);
                 Ui.Until(() => !File.Exists(Path.Combine(box, "mine.pdf")));
+                Ui.Wait();
 
                 Assert.Equal(new[] { Path.Combine(Ui.Downloads, "mine.pdf") }, Directory.GetFiles(Ui.Downloads));
                 Assert.Empty(Ui.Messages);
+
+                // Only boxes whose owner is the user ID, in any case, are fetched.
+                File.WriteAllText(Path.Combine(box, "next.pdf"), "next");
+                PressLogin(login, "ki", "pw3");
+                Ui.Call(login, "timerAutoDownload_Tick", login, EventArgs.Empty);
+                Ui.Until(() => !File.Exists(Path.Combine(Ui.N610, "600:600:ki:::0:7:1", "ki.pdf")));
+                Ui.Wait();
+                Assert.True(File.Exists(Path.Combine(box, "next.pdf")));
+                PressLogin(login, "Lee", "pw2");
+                Ui.Call(login, "timerAutoDownload_Tick", login, EventArgs.Empty);
+                Ui.Until(() => !File.Exists(Path.Combine(Ui.N610, "400:400:lee:::0:7:1", "theirs.pdf")));
+
+                // A stored password the device now refuses warns once and stops auto download.
+                Ui.Accounts["Lee"] = "changed";
+                Ui.Call(login, "timerAutoDownload_Tick", login, EventArgs.Empty);
+                Ui.Call(login, "timerAutoDownload_Tick", login, EventArgs.Empty);
+                Assert.Equal(new[] { "Check the user ID and password." }, Ui.Messages);
+                Assert.Equal("False", AppConfiguration.GetAppConfig("AuthLogin"));
             }
+        }
+
+        private static System.Collections.Generic.List<string> PressLogin(LoginForm login, string user, string password)
+        {
+            Ui.Get<TextBox>(login, "textBoxUserId").Text = user;
+            Ui.Get<TextBox>(login, "textBoxUserPwd").Text = password;
+            return Ui.PressLogin(login);
         }
     }
 }

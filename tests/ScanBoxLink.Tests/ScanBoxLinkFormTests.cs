@@ -61,6 +61,21 @@ namespace ScanBoxLink.Tests
                 Ui.Until(() => Ui.Names(browser).SequenceEqual(new[] { "...", "photo.jpg" }));
                 Assert.True(File.Exists(Path.Combine(Ui.Downloads, "scan.pdf")));
                 Assert.False(File.Exists(Path.Combine(Ui.N610, "100:100:public:::0:7:0", "scan.pdf")));
+
+                // A file gone from the device since the list was read: the download fails, no
+                // empty copy stays and nothing is deleted from the box.
+                string box = Path.Combine(Ui.N610, "100:100:public:::0:7:0");
+                File.WriteAllText(Path.Combine(box, "zeta.pdf"), "z");
+                Ui.DoubleClick(browser, "...");
+                Ui.DoubleClick(browser, "100");
+                File.Delete(Path.Combine(Ui.Downloads, "photo.jpg"));
+                File.Delete(Path.Combine(box, "photo.jpg"));
+                Ui.Select(browser, "photo.jpg", "zeta.pdf");
+                Ui.Call(browser, "buttonDownloadFile_Click", browser, EventArgs.Empty);
+                Ui.Until(() => Ui.Messages.Contains("The download failed."));
+                Ui.Wait();
+                Assert.True(File.Exists(Path.Combine(box, "zeta.pdf")));
+                Assert.False(File.Exists(Path.Combine(Ui.Downloads, "photo.jpg")));
             }
         }
 
@@ -159,6 +174,13 @@ namespace ScanBoxLink.Tests
                 Ui.Until(() => Ui.Messages.Contains("The box was deleted."));
                 Ui.Until(() => Ui.Names(browser).SequenceEqual(new[] { "100" }));
                 Assert.False(Directory.Exists(Path.Combine(Ui.N610, "200:200:public::4321:0:7:0")));
+
+                // A box already gone from the device is reported, not shown as deleted.
+                Directory.Delete(Path.Combine(Ui.N610, "100:100:public:::0:7:0"), true);
+                Ui.Select(browser, "100");
+                Ui.Call(browser, "buttonDeleteBox_Click", browser, EventArgs.Empty);
+                Ui.Until(() => Ui.Messages.Count == 4);
+                Assert.StartsWith("The box could not be deleted.", Ui.Messages[3]);
             }
         }
 

@@ -26,7 +26,7 @@ namespace ScanBoxLink.Tests
         public static readonly string N610 = Path.Combine(Root, "n610");
         public static readonly string M612 = Path.Combine(Root, "m612");
         public static readonly string Downloads = Path.Combine(Root, "download");
-        public static readonly Dictionary<string, string> Accounts = new Dictionary<string, string> { { "kim", "pw1" } };
+        public static readonly Dictionary<string, string> Accounts = new Dictionary<string, string>();
 
         /// <summary>Texts of the message boxes shown since the last Reset, in order.</summary>
         public static readonly List<string> Messages = new List<string>();
@@ -50,11 +50,17 @@ namespace ScanBoxLink.Tests
             }
             if (Directory.Exists(Root))
                 Directory.Delete(Root, true);
+            Accounts.Clear();
+            Accounts["kim"] = "pw1";
+            Accounts["Lee"] = "pw2";
+            Accounts["ki"] = "pw3";
+            Accounts["admin"] = "adm1";
             Box(N610, "100:100:public:::0:7:0", "scan.pdf", "photo.jpg");
             Box(N610, "200:200:public::4321:0:7:0", "page.tif");
             Box(N610, "300:300:kim:::0:7:1", "mine.pdf");
             Box(N610, "400:400:lee:::0:7:1", "theirs.pdf");
             Box(N610, "500:500:public:::0:7:1");
+            Box(N610, "600:600:ki:::0:7:1", "ki.pdf");
             Box(M612, "Scans", "a.pdf");
             Box(M612, "Office");
             Directory.CreateDirectory(Downloads);
@@ -110,6 +116,17 @@ namespace ScanBoxLink.Tests
                 Thread.Sleep(10);
             }
             Assert.True(done(), "timed out");
+        }
+
+        /// <summary>Pumps messages for a while, for what must not happen.</summary>
+        public static void Wait(int milliseconds = 500)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         public static void Call(object target, string method, params object[] args)

@@ -132,12 +132,20 @@ namespace ScanBoxLink.Tests
             using (LoginForm login = Ui.Login())
             using (ScanBoxLinkForm browser = Ui.Browser(login))
             {
-                bool refused = false;
+                bool refused = false, entered = false;
                 Ui.Dialog = form =>
                 {
                     CreateBoxFormForM612 dialog = form as CreateBoxFormForM612;
-                    if (dialog == null || Ui.Get<TextBox>(dialog, "textBoxBoxName").Text != "")
+                    if (dialog == null || Ui.Get<TextBox>(dialog, "textBoxBoxName").Text != "" || Ui.Typing.Count > 0)
                         return;
+                    if (!entered)
+                    {
+                        // Enter on the empty name warns once; the Enter that closes the warning
+                        // does not bring it back.
+                        entered = true;
+                        Ui.Press(Keys.Return, 2);
+                        return;
+                    }
                     KeyPressEventArgs colon = new KeyPressEventArgs(':');
                     Ui.Call(dialog, "textBoxBoxName_KeyPress", dialog, colon);
                     refused = colon.Handled;
@@ -148,6 +156,7 @@ namespace ScanBoxLink.Tests
                 Ui.Until(() => browser.Cursor == Cursors.Default);
 
                 Assert.True(refused);
+                Assert.Equal(new[] { "Enter the box number (name).", "The box was created." }, Ui.Messages);
                 Assert.True(Directory.Exists(Path.Combine(Ui.M612, "Invoices")));
                 Assert.Equal(new[] { "Invoices", "Office", "Scans" }, Ui.Names(browser));
             }

@@ -34,6 +34,12 @@ namespace ScanBoxLink.Tests
         /// <summary>Called on every tick for each open modal dialog that is not a message box.</summary>
         public static Action<Form> Dialog;
 
+        /// <summary>
+        /// Key events still to come, one a tick, each posted to the control that has the focus by
+        /// then, as the X server hands them on. Message boxes shown meanwhile are left to them.
+        /// </summary>
+        public static readonly Queue<KeyValuePair<int, Keys>> Typing = new Queue<KeyValuePair<int, Keys>>();
+
         private static readonly HashSet<Form> answered = new HashSet<Form>();
         private static System.Windows.Forms.Timer timer;
         private static DeviceServer device;
@@ -75,6 +81,7 @@ namespace ScanBoxLink.Tests
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
             Messages.Clear();
             Dialog = null;
+            Typing.Clear();
         }
 
         private static void Box(string folder, string name, params string[] files)
@@ -93,6 +100,8 @@ namespace ScanBoxLink.Tests
                     if (!answered.Add(form))
                         continue;
                     Messages.Add(Get<string>(form, "msgbox_text"));
+                    if (Typing.Count > 0)
+                        continue;
                     Button yes = form.Controls.OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Yes");
                     if (yes != null)
                         yes.PerformClick();
@@ -103,6 +112,31 @@ namespace ScanBoxLink.Tests
                 {
                     Dialog(form);
                 }
+            }
+            if (Typing.Count > 0)
+            {
+                Type xplatUI = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+                KeyValuePair<int, Keys> next = Typing.Dequeue();
+                IntPtr focus = (IntPtr)xplatUI.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                if (focus == IntPtr.Zero)
+                {
+                    // With no window manager, nothing gives the focus back when a window closes.
+                    Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                    focus = (top.ActiveControl ?? top).Handle;
+                }
+                xplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
+                    new[] { typeof(IntPtr), typeof(Form).Assembly.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { focus, next.Key, (IntPtr)(int)next.Value, IntPtr.Zero });
+            }
+        }
+
+        /// <summary>Presses a key and lets it go, the given number of times.</summary>
+        public static void Press(Keys key, int times)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                Typing.Enqueue(new KeyValuePair<int, Keys>(0x100, key));    // WM_KEYDOWN
+                Typing.Enqueue(new KeyValuePair<int, Keys>(0x101, key));    // WM_KEYUP
             }
         }
 

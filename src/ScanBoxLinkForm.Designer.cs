@@ -181,7 +181,7 @@ namespace ScanBoxLink
             this.KeyPreview = true;
             this.Name = "ScanBoxLinkForm";
             this.Load += new System.EventHandler(this.ScanBoxLinkForm_Load);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.ScanBoxLinkForm_KeyUp);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ScanBoxLinkForm_KeyDown);
             this.Resize += new System.EventHandler(this.ScanBoxLinkForm_Resize);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -1291,9 +1291,11 @@ namespace ScanBoxLink
             }
         }
 
-        private void ScanBoxLinkForm_KeyUp(object sender, KeyEventArgs e)
+        private void ScanBoxLinkForm_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is on, so these keys reach the form even when the list has focus.
+            // KeyPreview is on, so these keys reach the form even when the list has focus. They
+            // are taken on key down, so the key up of an Enter that closed a message box does
+            // not start another download.
             if (e.KeyData == Keys.F5)
             {
                 buttonRefresh_Click(sender, e);

@@ -54,6 +54,14 @@ namespace ScanBoxLink.Tests
                 Assert.Equal(1536, new FileInfo(Path.Combine(Ui.Downloads, "scan.pdf")).Length);
                 Assert.Equal("kept", File.ReadAllText(Path.Combine(Ui.Downloads, "photo.jpg")));
 
+                // Enter downloads the selection; the Enter that closes the message starts no other.
+                int shown = Ui.Messages.Count;
+                Ui.Select(browser, "photo.jpg");
+                Ui.Press(Keys.Return, 3);
+                Ui.Until(() => Ui.Typing.Count == 0);
+                Ui.Wait();
+                Assert.Equal(new[] { "Download these files?\r\n : 'photo.jpg'\r\n", "The download is complete." }, Ui.Messages.Skip(shown));
+
                 Ui.Get<CheckBox>(browser, "checkBoxAutoDelete").Checked = true;
                 File.Delete(Path.Combine(Ui.Downloads, "scan.pdf"));
                 Ui.Select(browser, "scan.pdf");
@@ -88,7 +96,7 @@ namespace ScanBoxLink.Tests
             {
                 Ui.DoubleClick(browser, "100");
                 Ui.Select(browser, "photo.jpg");
-                Ui.Call(browser, "ScanBoxLinkForm_KeyUp", browser, new KeyEventArgs(Keys.Delete));
+                Ui.Call(browser, "ScanBoxLinkForm_KeyDown", browser, new KeyEventArgs(Keys.Delete));
                 Ui.Until(() => Ui.Names(browser).SequenceEqual(new[] { "...", "scan.pdf" }));
                 Assert.Equal(new[] { "Delete these files?\r\n : 'photo.jpg'\r\n", "The files were deleted." }, Ui.Messages);
                 Assert.False(File.Exists(Path.Combine(Ui.N610, "100:100:public:::0:7:0", "photo.jpg")));

@@ -513,6 +513,8 @@ namespace ScanBoxLink
 
                         if (dlgResult == DialogResult.OK)
                         {
+                            // One DELETE removes the box with its files, so it is sent once and
+                            // awaited before the result is shown.
                             if(filecnt > 0)
                                 await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
                             else

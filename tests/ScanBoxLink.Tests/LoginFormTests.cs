@@ -70,14 +70,7 @@ namespace ScanBoxLink.Tests
                 Assert.Equal(new Size(332, 282), login.Size);
 
                 Ui.Accounts.Clear();
-                try
-                {
-                    Ui.Call(login, "buttonConnectionTest_Click", login, EventArgs.Empty);
-                }
-                finally
-                {
-                    Ui.Accounts["kim"] = "pw1";
-                }
+                Ui.Call(login, "buttonConnectionTest_Click", login, EventArgs.Empty);
                 Assert.Equal("0", Ui.Messages[3]);
                 Assert.False(Ui.Get<Panel>(login, "panelLoginInfo").Visible);
 

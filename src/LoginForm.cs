@@ -73,7 +73,7 @@ namespace ScanBoxLink
         private IPAddressControl ipAddressControl;
         private Label labelMfpIp;
         private Panel panelLoginInfo;
-        private Label v;
+        private Label labelUserPwd;
         private TextBox textBoxUserPwd;
         private Label labelUserId;
         private TextBox textBoxUserId;
@@ -265,18 +265,18 @@ namespace ScanBoxLink
             if (radioButtonPublicBox.Checked)
             {
                 labelUserId.BackColor = Color.WhiteSmoke;
-                v.BackColor = Color.WhiteSmoke;
+                labelUserPwd.BackColor = Color.WhiteSmoke;
                 labelUserId.Text = rm.GetString("lblUserIdPublic");
-                v.Text = rm.GetString("lblUserPwdPublic");
+                labelUserPwd.Text = rm.GetString("lblUserPwdPublic");
                 textBoxUserId.Enabled = false;
                 textBoxUserPwd.Enabled = false;
             }
             else
             {
                 labelUserId.BackColor = Color.White;
-                v.BackColor = Color.White;
+                labelUserPwd.BackColor = Color.White;
                 labelUserId.Text = rm.GetString("lblUserId");
-                v.Text = rm.GetString("lblUserPwd");
+                labelUserPwd.Text = rm.GetString("lblUserPwd");
                 textBoxUserId.Enabled = true;
                 textBoxUserPwd.Enabled = true;
             }
@@ -295,9 +295,9 @@ namespace ScanBoxLink
         private void textBoxUserPwd_TextChanged(object sender, EventArgs e)
         {
             if (textBoxUserPwd.TextLength > 0)
-                v.Visible = false;
+                labelUserPwd.Visible = false;
             else
-                v.Visible = true;
+                labelUserPwd.Visible = true;
         }
 
         private void buttonLogin_Click(object sender, EventArgs e)
@@ -1010,7 +1010,7 @@ namespace ScanBoxLink
             this.ipAddressControl = new IPAddressControl();
             this.labelMfpIp = new Label();
             this.panelLoginInfo = new Panel();
-            this.v = new Label();
+            this.labelUserPwd = new Label();
             this.textBoxUserPwd = new TextBox();
             this.labelUserId = new Label();
             this.textBoxUserId = new TextBox();
@@ -1251,18 +1251,18 @@ namespace ScanBoxLink
             // 
             resources.ApplyResources(this.panelLoginInfo, "panelLoginInfo");
             this.panelLoginInfo.BackColor = Color.DimGray;
-            this.panelLoginInfo.Controls.Add(this.v);
+            this.panelLoginInfo.Controls.Add(this.labelUserPwd);
             this.panelLoginInfo.Controls.Add(this.textBoxUserPwd);
             this.panelLoginInfo.Controls.Add(this.labelUserId);
             this.panelLoginInfo.Controls.Add(this.textBoxUserId);
             this.panelLoginInfo.Name = "panelLoginInfo";
             // 
-            // v
+            // labelUserPwd
             // 
-            resources.ApplyResources(this.v, "v");
-            this.v.BackColor = Color.White;
-            this.v.ForeColor = Color.DimGray;
-            this.v.Name = "v";
+            resources.ApplyResources(this.labelUserPwd, "labelUserPwd");
+            this.labelUserPwd.BackColor = Color.White;
+            this.labelUserPwd.ForeColor = Color.DimGray;
+            this.labelUserPwd.Name = "labelUserPwd";
             // 
             // textBoxUserPwd
             // 

@@ -128,7 +128,7 @@ namespace ScanBoxLink
             resources.ApplyResources(this.textBoxBoxName, "textBoxBoxName");
             this.textBoxBoxName.ForeColor = System.Drawing.Color.DimGray;
             this.textBoxBoxName.Name = "textBoxBoxName";
-            this.textBoxBoxName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxUserId_KeyPress);
+            this.textBoxBoxName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxBoxName_KeyPress);
             this.textBoxBoxName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxBoxName_KeyUp);
             // 
             // labelBoxNumber

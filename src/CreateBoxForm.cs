@@ -61,7 +61,7 @@ namespace ScanBoxLink
             }
         }
 
-        private void textBoxUserId_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBoxBoxName_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only digits and Backspace are accepted from the keyboard. KeyUp then limits the
             // value.

@@ -34,7 +34,7 @@ namespace ScanBoxLink
         private RadioButton radioButtonUsingBoxPassword;
         private RadioButton radioButtonNotUsingBoxPassword;
 
-        private ResourceManager rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+        private ResourceManager rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
 
         #region Windows Form Designer generated code
 

@@ -42,11 +42,7 @@ namespace ScanBoxLink
         private Button buttonCancel;
         private Label labelAlert;
 
-        /// <summary>
-        /// The format string has no placeholder, so the base name is always
-        /// ScanBoxLink.Properties.Resources, whatever the culture argument is.
-        /// </summary>
-        ResourceManager rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources", System.Globalization.CultureInfo.InstalledUICulture), System.Reflection.Assembly.GetExecutingAssembly());
+        ResourceManager rm = new ResourceManager("ScanBoxLink.Properties.Resources", System.Reflection.Assembly.GetExecutingAssembly());
 
         private static Logger _logger = LogManager.GetLogger("ScanBoxLink");
 

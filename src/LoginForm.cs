@@ -89,7 +89,7 @@ namespace ScanBoxLink
         private RadioButton radioButtonHttps;
         private RadioButton radioButtonHttp;
 
-        ResourceManager rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+        ResourceManager rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
 
         public LoginForm()
         {
@@ -112,7 +112,7 @@ namespace ScanBoxLink
             }
             // The resource manager is created again so that rm.GetString follows the culture
             // chosen above.
-            rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+            rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
 
             InitializeComponent();
 
@@ -309,11 +309,11 @@ namespace ScanBoxLink
                 // Setting 변경
                 if (radioButtonHttp.Checked)
                 {
-                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttp.Text.ToString());
+                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttp.Text);
                 }
                 else
                 {
-                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttps.Text.ToString());
+                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttps.Text);
                 }
                 AppConfiguration.SetAppConfig("IP", ipAddressControl.Text);
                 AppConfiguration.SetCryptAppConfig("UserId", textBoxUserId.Text);
@@ -804,11 +804,11 @@ namespace ScanBoxLink
             {
                 if (radioButtonHttp.Checked)
                 {
-                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttp.Text.ToString());
+                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttp.Text);
                 }
                 else
                 {
-                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttps.Text.ToString());
+                    AppConfiguration.SetAppConfig("Protocol", radioButtonHttps.Text);
                 }
                 AppConfiguration.SetAppConfig("IP", ipAddressControl.Text);
                 IP = AppConfiguration.GetAppConfig("IP");
@@ -911,7 +911,7 @@ namespace ScanBoxLink
             {
                 // English
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
-                rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+                rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "en");
                 notifyIconLogin.Visible = false;
                 components.Dispose();
@@ -923,7 +923,7 @@ namespace ScanBoxLink
             {
                 // Korean
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("ko");
-                rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+                rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "ko");
                 notifyIconLogin.Visible = false;
                 components.Dispose();
@@ -935,7 +935,7 @@ namespace ScanBoxLink
             {
                 // Chinese
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("zh");
-                rm = new ResourceManager(string.Format("ScanBoxLink.Properties.Resources"), Assembly.GetExecutingAssembly());
+                rm = new ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
                 AppConfiguration.SetAppConfig("Lang", "zh");
                 notifyIconLogin.Visible = false;
                 components.Dispose();
@@ -954,7 +954,7 @@ namespace ScanBoxLink
             // radioM612 or radioN610 (setting)
             if (radioButtonM612.Checked)
             {
-                AppConfiguration.SetAppConfig("Model", radioButtonM612.Text.ToString());
+                AppConfiguration.SetAppConfig("Model", radioButtonM612.Text);
                 AppConfiguration.SetCryptAppConfig("PWD", "M612_BOX_PASSWORD_PLACEHOLDER");
                 AppConfiguration.SetAppConfig("BasePath", "/");
                 AppConfiguration.SetAppConfig("HttpPort", "81");
@@ -962,7 +962,7 @@ namespace ScanBoxLink
             else
             {
                 // Default : N610
-                AppConfiguration.SetAppConfig("Model", radioButtonN610.Text.ToString());
+                AppConfiguration.SetAppConfig("Model", radioButtonN610.Text);
                 AppConfiguration.SetCryptAppConfig("PWD", "N610_BOX_PASSWORD_PLACEHOLDER");
                 AppConfiguration.SetAppConfig("BasePath", "/boxroot/");
                 AppConfiguration.SetAppConfig("HttpPort", "80");

@@ -18,7 +18,7 @@ namespace ScanBoxLink
     public partial class ScanBoxLinkForm : Form
     {
         private LoginForm LF;
-        private System.Resources.ResourceManager rm = new System.Resources.ResourceManager(string.Format("ScanBoxLink.Properties.Resources", new object[0]), Assembly.GetExecutingAssembly());
+        private System.Resources.ResourceManager rm = new System.Resources.ResourceManager("ScanBoxLink.Properties.Resources", Assembly.GetExecutingAssembly());
         
         private static Logger _logger = LogManager.GetLogger("ScanBoxLink");
 
@@ -1165,21 +1165,21 @@ namespace ScanBoxLink
                         else if (name.ToLower().Contains("jpg") || name.ToLower().Contains("jpeg"))
                             File.SubItems.Add(this.rm.GetString("lvSubjpg"));
                         else
-                            File.SubItems.Add(f.ContentType.ToString());
+                            File.SubItems.Add(f.ContentType);
 
                         // Sizes use 1024 steps. For example, 5,242,880 bytes shows "5.00MB", and
                         // 1,536 bytes shows "2KB" because N0 rounds.
-                        if (size >= (float)1024 * (float)1024 * (float)1024)
+                        if (size >= 1024 * 1024 * 1024)
                         {
-                            size = size / ((float)1024 * (float)1024 * (float)1024);
+                            size = size / (1024 * 1024 * 1024);
                             File.SubItems.Add(size.ToString("N2") + "GB");
                         }
-                        else if (size >= (float)1024 * (float)1024)
+                        else if (size >= 1024 * 1024)
                         {
-                            size = size / ((float)1024 * (float)1024);
+                            size = size / (1024 * 1024);
                             File.SubItems.Add(size.ToString("N2") + "MB");
                         }
-                        else if (size >= (float)1024)
+                        else if (size >= 1024)
                         {
                             size = size / 1024;
                             File.SubItems.Add(size.ToString("N0") + "KB");

@@ -853,7 +853,6 @@ namespace ScanBoxLink
                     // fields, and any other value leaves the layout unchanged.
                     responseString = nodeList[0].InnerText.ElementAt(13).ToString();
                     MessageBox.Show(responseString);
-                    UsingAuth.ToLower().Equals("true");
                     // Any parsable "script" reply marks the first setup as done, whatever code it
                     // returns.
                     AppConfiguration.SetAppConfig("FirstSetting", "False");

@@ -496,10 +496,8 @@ namespace ScanBoxLink
                         Server = CurrentServer,
                         BasePath = CurrentBasePath
                     };
-                    var fileList = await c.List("/", 1);
-                    int filecnt = 0;
-                    foreach (var f in fileList)
-                        filecnt++;
+                    // The listing reports an unreachable device before the password dialog opens.
+                    await c.List("/", 1);
 
                     if (!boxInfoList[4].Equals(""))
                     {
@@ -507,28 +505,20 @@ namespace ScanBoxLink
                         // is shown. Only an OK result goes on to delete.
                         AppConfiguration.SetCryptAppConfig("CurrentBoxPWD", boxInfoList[4]);
                         BoxPasswordForm boxPasswordForm = new BoxPasswordForm(this);
-                        DialogResult dlgResult = DialogResult.None;
-
-                        dlgResult = boxPasswordForm.ShowDialog();
+                        DialogResult dlgResult = boxPasswordForm.ShowDialog();
 
                         if (dlgResult == DialogResult.OK)
                         {
                             // One DELETE removes the box with its files, so it is sent once and
                             // awaited before the result is shown.
-                            if(filecnt > 0)
-                                await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
-                            else
-                                await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                            await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
 
                             MessageBox.Show(this.rm.GetString("msgDeleteBoxComplete"), this.rm.GetString("msgDeleteBoxCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                     else
                     {
-                        if (filecnt > 0)
-                            await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
-                        else
-                            await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
+                        await c.DeleteFolder(c.Server + c.BasePath + boxID + "/");
 
                         MessageBox.Show(this.rm.GetString("msgDeleteBoxComplete"), this.rm.GetString("msgDeleteBoxCaption"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -605,9 +595,7 @@ namespace ScanBoxLink
                             // returns OK. Focus returns to the list either way.
                             AppConfiguration.SetCryptAppConfig("CurrentBoxPWD", boxInfoList[4]);
                             BoxPasswordForm boxPasswordForm = new BoxPasswordForm(this);
-                            DialogResult dlgResult = DialogResult.None;
-
-                            dlgResult = boxPasswordForm.ShowDialog();
+                            DialogResult dlgResult = boxPasswordForm.ShowDialog();
 
                             if (dlgResult == DialogResult.OK)
                             {

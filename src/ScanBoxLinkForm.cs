@@ -998,49 +998,49 @@ namespace ScanBoxLink
                                 }
 
                                 /* 폴더 리스트 출력 */
-                                ListViewItem Folder;
+                                ListViewItem folderItem;
                                 if (str[4].Equals(""))      // BoxPassword 값 없으면 폴더 일반
-                                    Folder = new ListViewItem(str[1], "folder");
+                                    folderItem = new ListViewItem(str[1], "folder");
                                 else                        // BoxPassword 값 있으면 암호화 표시의 폴더
-                                    Folder = new ListViewItem(str[1], "folder_encrypted");     // 폴더 암호화 표시
+                                    folderItem = new ListViewItem(str[1], "folder_encrypted");     // 폴더 암호화 표시
 
                                 boxIdList[itemCnt] = str[0];
                                 boxNameList[itemCnt] = str[1];
 
-                                Folder.SubItems.Add(f.LastModified.ToString());
+                                folderItem.SubItems.Add(f.LastModified.ToString());
 
                                 if (!str[2].ToLower().Equals("public"))
-                                    Folder.SubItems.Add(this.rm.GetString("lvSubPrivateBox"));
+                                    folderItem.SubItems.Add(this.rm.GetString("lvSubPrivateBox"));
                                 else
-                                    Folder.SubItems.Add(this.rm.GetString("lvSubPublicBox"));
+                                    folderItem.SubItems.Add(this.rm.GetString("lvSubPublicBox"));
 
-                                Folder.SubItems.Add("");
+                                folderItem.SubItems.Add("");
                                 // The hidden fifth column keeps the raw server name. Box delete
                                 // and double click read it back to rebuild the box path and to
                                 // split out the password field. The display name in column 0
                                 // cannot be used for this.
-                                Folder.SubItems.Add(name);      // 폴더 ID 만 붙인상태
+                                folderItem.SubItems.Add(name);      // 폴더 ID 만 붙인상태
 
-                                listViewBox.Items.Add(Folder);
+                                listViewBox.Items.Add(folderItem);
                                 itemCnt++;
                             }
                         }
                         else
                         {
-                            ListViewItem Folder;
+                            ListViewItem folderItem;
                             // On M612 every directory is listed as a public box under its raw
                             // name, with no password or owner filtering.
-                            Folder = new ListViewItem(name, "folder");      // 폴더 일반
+                            folderItem = new ListViewItem(name, "folder");      // 폴더 일반
 
                             boxIdList[itemCnt] = name;
                             boxNameList[itemCnt] = name;
 
-                            Folder.SubItems.Add(f.LastModified.ToString());
-                            Folder.SubItems.Add(this.rm.GetString("lvSubPublicBox"));
-                            Folder.SubItems.Add("");
-                            Folder.SubItems.Add(name);      // 폴더 ID 만 붙인상태
+                            folderItem.SubItems.Add(f.LastModified.ToString());
+                            folderItem.SubItems.Add(this.rm.GetString("lvSubPublicBox"));
+                            folderItem.SubItems.Add("");
+                            folderItem.SubItems.Add(name);      // 폴더 ID 만 붙인상태
 
-                            listViewBox.Items.Add(Folder);
+                            listViewBox.Items.Add(folderItem);
                             itemCnt++;
                         }
                     }
@@ -1111,17 +1111,17 @@ namespace ScanBoxLink
 
                 IEnumerable<WebDAVClient.Model.Item> fileList = await c.List();
 
-                ListViewItem File = new ListViewItem();
+                ListViewItem fileItem = new ListViewItem();
                 // itemCnt was reset to 0 in this call, so the "..." up row is always added first.
                 // Its four empty subitems keep the column count equal to file rows.
                 if (itemCnt == 0)
                 {
-                    File = new ListViewItem("...", "up");
-                    File.SubItems.Add("");
-                    File.SubItems.Add("");
-                    File.SubItems.Add("");
-                    File.SubItems.Add("");
-                    listViewBox.Items.Add(File);
+                    fileItem = new ListViewItem("...", "up");
+                    fileItem.SubItems.Add("");
+                    fileItem.SubItems.Add("");
+                    fileItem.SubItems.Add("");
+                    fileItem.SubItems.Add("");
+                    listViewBox.Items.Add(fileItem);
 
                     itemCnt++;
                 }
@@ -1139,48 +1139,48 @@ namespace ScanBoxLink
                         // TIFF is tested before PDF, so a name containing both ".tif" and ".pdf"
                         // gets the TIFF icon.
                         if (name.ToLower().Contains(".tiff") || name.ToLower().Contains(".tif"))
-                            File = new ListViewItem(name, "tiff");
+                            fileItem = new ListViewItem(name, "tiff");
                         else if (name.ToLower().Contains(".pdf"))
-                            File = new ListViewItem(name, "pdf");
+                            fileItem = new ListViewItem(name, "pdf");
                         else if (name.ToLower().Contains(".jpg") || name.ToLower().Contains(".jpeg"))
-                            File = new ListViewItem(name, "jpg");
+                            fileItem = new ListViewItem(name, "jpg");
 
-                        File.SubItems.Add(f.LastModified.ToString());
+                        fileItem.SubItems.Add(f.LastModified.ToString());
                         if (name.ToLower().Contains("tiff") || name.ToLower().Contains("tif") || name.ToLower().Contains("octet-stream"))
-                            File.SubItems.Add(this.rm.GetString("lvSubTif"));
+                            fileItem.SubItems.Add(this.rm.GetString("lvSubTif"));
                         else if (name.ToLower().Contains("pdf"))
-                            File.SubItems.Add(this.rm.GetString("lvSubpdf"));
+                            fileItem.SubItems.Add(this.rm.GetString("lvSubpdf"));
                         else if (name.ToLower().Contains("jpg") || name.ToLower().Contains("jpeg"))
-                            File.SubItems.Add(this.rm.GetString("lvSubjpg"));
+                            fileItem.SubItems.Add(this.rm.GetString("lvSubjpg"));
                         else
-                            File.SubItems.Add(f.ContentType);
+                            fileItem.SubItems.Add(f.ContentType);
 
                         // Sizes use 1024 steps. For example, 5,242,880 bytes shows "5.00MB", and
                         // 1,536 bytes shows "2KB" because N0 rounds.
                         if (size >= 1024 * 1024 * 1024)
                         {
                             size = size / (1024 * 1024 * 1024);
-                            File.SubItems.Add(size.ToString("N2") + "GB");
+                            fileItem.SubItems.Add(size.ToString("N2") + "GB");
                         }
                         else if (size >= 1024 * 1024)
                         {
                             size = size / (1024 * 1024);
-                            File.SubItems.Add(size.ToString("N2") + "MB");
+                            fileItem.SubItems.Add(size.ToString("N2") + "MB");
                         }
                         else if (size >= 1024)
                         {
                             size = size / 1024;
-                            File.SubItems.Add(size.ToString("N0") + "KB");
+                            fileItem.SubItems.Add(size.ToString("N0") + "KB");
                         }
                         else
                         {
                             // Sizes under 1024 are shown unscaled with a "Byte" suffix.
-                            File.SubItems.Add(size.ToString() + "Byte");
+                            fileItem.SubItems.Add(size.ToString() + "Byte");
                         }
 
-                        File.SubItems.Add(name);
+                        fileItem.SubItems.Add(name);
 
-                        listViewBox.Items.Add(File);
+                        listViewBox.Items.Add(fileItem);
                         itemCnt++;
                     }
                 }

@@ -2,7 +2,7 @@
 // It is not the device: it answers only what ScanBoxLink sends, on 127.0.0.1.
 //   port 80: the login CGI (POST /.cgi-bin/login.cgi) and WebDAV on the N610 folder under /boxroot/
 //   port 81: WebDAV on the M612 folder under /
-// WebDAV: PROPFIND (Depth 0 or 1), GET, DELETE, MKCOL on folders of this machine. No HTTPS.
+// WebDAV: PROPFIND, GET, DELETE, MKCOL on folders of this machine. No HTTPS.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +19,6 @@ namespace Device
         private static readonly XNamespace Dav = "DAV:";
 
         private readonly IDictionary<string, string> accounts;
-        private readonly List<HttpListener> listeners = new List<HttpListener>();
 
         /// <param name="accounts">user ID to password; none means the device asks for no login</param>
         public DeviceServer(string n610Folder, string m612Folder, IDictionary<string, string> accounts)
@@ -29,18 +28,11 @@ namespace Device
             Listen(81, "/", m612Folder);
         }
 
-        public void Stop()
-        {
-            foreach (HttpListener listener in listeners)
-                listener.Close();
-        }
-
         private void Listen(int port, string root, string folder)
         {
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Start();
-            listeners.Add(listener);
             new Thread(() =>
             {
                 while (listener.IsListening)
@@ -117,7 +109,7 @@ namespace Device
                 case "PROPFIND":
                     if (!isFile && !isFolder) { response.StatusCode = 404; return; }
                     XElement multistatus = new XElement(Dav + "multistatus", Entry(local, path));
-                    if (isFolder && request.Headers["Depth"] != "0")
+                    if (isFolder)
                     {
                         string folderPath = path.TrimEnd('/') + "/";
                         foreach (string child in Directory.GetFileSystemEntries(local).OrderBy(name => name))

@@ -239,7 +239,7 @@ namespace ScanBoxLink
                             // A file that already exists in the download folder is skipped, not
                             // overwritten. The completion message is still shown if it is the last
                             // selected item.
-                            if (File.Exists(DownloadPath + "\\" + this.listViewBox.SelectedItems[i].SubItems[0].Text))
+                            if (File.Exists(DownloadPath + Path.DirectorySeparatorChar + this.listViewBox.SelectedItems[i].SubItems[0].Text))
                             {
                                 if (i == this.listViewBox.SelectedItems.Count - 1)
                                 {

@@ -44,6 +44,8 @@ namespace ScanBoxLink.Tests
             using (LoginForm login = Ui.Login())
             using (ScanBoxLinkForm browser = Ui.Browser(login))
             {
+                // A relative download folder, as App.config ships it.
+                ScanBoxLinkForm.DownloadPath = "download";
                 Ui.DoubleClick(browser, "100");
                 Assert.Equal(new[] { "scan.pdf", "PDF document", "2KB" }, Row(browser, "scan.pdf", 0, 2, 3));
                 File.WriteAllText(Path.Combine(Ui.Downloads, "photo.jpg"), "kept");

@@ -25,7 +25,7 @@ namespace ScanBoxLink.Tests
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "ScanBoxLinkTests");
         public static readonly string N610 = Path.Combine(Root, "n610");
         public static readonly string M612 = Path.Combine(Root, "m612");
-        public static readonly string Downloads = Path.Combine(Root, "download");
+        public static readonly string Downloads = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "download");
         public static readonly Dictionary<string, string> Accounts = new Dictionary<string, string>();
 
         /// <summary>Texts of the message boxes shown since the last Reset, in order.</summary>
@@ -54,8 +54,9 @@ namespace ScanBoxLink.Tests
                 timer.Tick += Answer;
                 timer.Start();
             }
-            if (Directory.Exists(Root))
-                Directory.Delete(Root, true);
+            foreach (string folder in new[] { Root, Downloads })
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             Accounts.Clear();
             Accounts["kim"] = "pw1";
             Accounts["Lee"] = "pw2";
